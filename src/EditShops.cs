@@ -37,6 +37,16 @@ namespace DRATEREX
 
 		private TextBox txtDescription;
 
+		public EditShops()
+		{
+			this.InitializeComponent();
+		}
+
+		public EditShops(int id) : this()
+		{
+			this.ID = id;
+		}
+
 		private void EditShops_Load(object sender, EventArgs e)
 		{
 			if (this.ID > 0)
@@ -44,10 +54,10 @@ namespace DRATEREX
 				DataTable dataTable = Shops.GetDataTable(this.ID);
 				// Rows[0] throws if no row comes back for this ID, so the ID must refer to an
 				// existing entry.
-				this.txtName.Text = dataTable.Rows[0]["NAME"].ToString();
-				this.txtUrl.Text = dataTable.Rows[0]["URL"].ToString();
-				this.cbError.Text = dataTable.Rows[0]["POSITION"].ToString();
-				this.txtDescription.Text = dataTable.Rows[0]["KEYWORD"].ToString();
+				this.txtName.Text = dataTable.Rows[0]["ShopsName"].ToString();
+				this.txtUrl.Text = dataTable.Rows[0]["UserId"].ToString();
+				this.cbError.Text = dataTable.Rows[0]["Platform"].ToString();
+				this.txtDescription.Text = dataTable.Rows[0]["KeyWords"].ToString();
 			}
 		}
 

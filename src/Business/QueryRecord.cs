@@ -82,17 +82,17 @@ namespace DRATEREX.Business
             // in (position*pagesize, (position+1)*pagesize]. For example, pageindex 3 with
             // pagesize 20 gives rows 41 to 60. ROW_NUMBER() is a window function, so the SQLite
             // engine must support window functions.
-            sql += " SELECT " + returnFields + " FROM (SELECT ROW_NUMBER() OVER ( ORDER BY " + OrderBy + ")" + " AS rownumber, * FROM Data where " + condition + ") A WHERE rownumber > @position*@pagesize and rownumber <= (@position+1)*@pagesize";
+            sql += "; SELECT " + returnFields + " FROM (SELECT ROW_NUMBER() OVER ( ORDER BY " + OrderBy + ")" + " AS rownumber, * FROM Data where " + condition + ") A WHERE rownumber > @position*@pagesize and rownumber <= (@position+1)*@pagesize";
             // The same condition and parameter set serve both the count statement and the page
             // statement.
             DataSet ds = SqliteCommandRunner.FillDataSet(ConnStr.DRATEREXData, sql, pars);
             if (ds.Tables.Count > 0)
             {
-                recordcount = int.Parse(ds.Tables[1].Rows[0][0].ToString());//记录总数
+                recordcount = int.Parse(ds.Tables[0].Rows[0][0].ToString());//记录总数
                 // Ceiling division. 45 records at pagesize 20 give 3 pages, 40 give 2, and 0 give
                 // 0. pagesize must be greater than zero or this throws DivideByZeroException.
                 pagecount = recordcount % pagesize == 0 ? recordcount / pagesize : recordcount / pagesize + 1;//计算页数
-                return ds.Tables[0];
+                return ds.Tables[1];
             }
             else
             {
@@ -126,15 +126,15 @@ namespace DRATEREX.Business
             sql = "SELECT COUNT(id) RowCount FROM Data WHERE   " + condition;
             // Same paging window as the filtered overload: rows position*pagesize+1 through
             // (position+1)*pagesize.
-            sql += " SELECT " + returnFields + " FROM (SELECT ROW_NUMBER() OVER ( ORDER BY " + OrderBy + ")" + " AS rownumber, * FROM Data where " + condition + ") A WHERE rownumber > @position*@pagesize and rownumber <= (@position+1)*@pagesize";
+            sql += "; SELECT " + returnFields + " FROM (SELECT ROW_NUMBER() OVER ( ORDER BY " + OrderBy + ")" + " AS rownumber, * FROM Data where " + condition + ") A WHERE rownumber > @position*@pagesize and rownumber <= (@position+1)*@pagesize";
             DataSet ds = SqliteCommandRunner.FillDataSet(ConnStr.DRATEREXData, sql, pars);
             if (ds.Tables.Count > 0)
             {
-                recordcount = int.Parse(ds.Tables[1].Rows[0][0].ToString());//记录总数
+                recordcount = int.Parse(ds.Tables[0].Rows[0][0].ToString());//记录总数
                 // Same ceiling division as the filtered overload, with the same requirement that
                 // pagesize be nonzero.
                 pagecount = recordcount % pagesize == 0 ? recordcount / pagesize : recordcount / pagesize + 1;//计算页数
-                return ds.Tables[0];
+                return ds.Tables[1];
             }
             else
             {
