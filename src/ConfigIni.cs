@@ -1,6 +1,8 @@
 using MzServer.Method;
 using System;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DRATEREX
@@ -31,6 +33,8 @@ namespace DRATEREX
 		private static int searchPage;
 
 		private static string changedKeys;
+
+		private static Dictionary<string, object> changedProperties = new Dictionary<string, object>();
 
 		public static int ContactTimeout
 		{
@@ -161,8 +165,9 @@ namespace DRATEREX
 			}
 		}
 
-		private static void MarkChanged(object key)
+		private static void MarkChanged(object key, [CallerMemberName] string property = "")
 		{
+			changedProperties[property] = key;
 			// Keys are joined without a separator, so this and every lookup are substring tests.
 			if (!changedKeys.Contains("" + key + ""))
 			{
@@ -176,11 +181,11 @@ namespace DRATEREX
 			for (int i = 0; i < array.Length; i++)
 			{
 				PropertyInfo propertyInfo = array[i];
-				// Writes only properties whose name appears in the marked keys, reading each value
-				// through its getter.
-				if (changedKeys.Contains("" + propertyInfo.Name + ""))
+				// Writes each property set this session under the key its getter reads, reading the
+				// value through that getter.
+				if (changedProperties.ContainsKey(propertyInfo.Name))
 				{
-					iniHelper.SetValue(sectionName, propertyInfo.Name, propertyInfo.GetValue(null, null));
+					iniHelper.SetValue(sectionName, (string)changedProperties[propertyInfo.Name], propertyInfo.GetValue(null, null));
 				}
 			}
 		}

@@ -36,6 +36,10 @@ namespace DRATEREX
 
         private SaveFileDialog sfdBackup;
 
+        public Extension()
+        {
+            InitializeComponent();
+        }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -87,7 +91,7 @@ namespace DRATEREX
         private void sfdBackup_FileOk(object o, CancelEventArgs s)
         {
             // Overwrites an existing file. If the copy throws, no data is cleared.
-            File.Copy(AppStatic.AppPath + "DRATEREX.db", sfdBackup.FileName, true);
+            File.Copy(AppStatic.AppPath + @"Data\DRATEREXData.db", sfdBackup.FileName, true);
             Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(1846));
             QueryRecord.ClertData();
             Shops.ClertData();

@@ -26,8 +26,15 @@ namespace DRATEREX
         private WebBrowser webBrowser;
         private LinkLabel linkLabel;
 
+        public QueryHandle()
+        {
+            InitializeComponent();
+        }
+
         private void QueryHandle_Load(object o, EventArgs s)
         {
+            searchSites = Shops.GetAllPlatform();
+            webBroClass = new WebBroClass();
             // The queries run on a separate thread so Load returns and the window can be shown.
             thread = new Thread(new ThreadStart(Doing));
             thread.Start();

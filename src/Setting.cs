@@ -69,6 +69,11 @@ namespace DRATEREX
 
 		private System.Windows.Forms.TextBox txtSearchPage;
 
+		public Setting()
+		{
+			InitializeComponent();
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btnCancel_Click(object o, EventArgs s)
 		{

@@ -177,7 +177,7 @@ namespace DRATEREX.Business
                 new SQLiteParameter ("@StartQueryTime", StartQueryTime.Date),
                 new SQLiteParameter ("@EndQueryTime", EndQueryTime.Date),
             };
-            sql = "delete from Data where KeyName=@KeyName and ShopsName=@ShopsName and ProductId=@ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
+            sql = "delete from Data where KeyName LIKE @KeyName and ShopsName LIKE @ShopsName and ProductId=@ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
             // The affected row count is returned as is. 0 means no row matched the filter.
             int Deleted = SqliteCommandRunner.ExecuteNonQueryCount(ConnStr.DRATEREXData, sql, pars);//删除数据成功
             return Deleted;
@@ -203,7 +203,7 @@ namespace DRATEREX.Business
                 new SQLiteParameter ("@EndQueryTime", EndQueryTime.Date),
             };
             //查询记录sql
-            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData, 'localtime') as QueryData * FROM Data WHERE KeyName = @KeyName and ShopsName = @ShopsName and ProductId = @ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
+            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData, 'localtime') as QueryData FROM Data WHERE KeyName LIKE @KeyName and ShopsName LIKE @ShopsName and ProductId = @ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
             DataSet ds = SqliteCommandRunner.FillDataSet(ConnStr.DRATEREXData, sql, pars);
             if (ds.Tables.Count > 0)
             {

@@ -121,10 +121,10 @@ namespace MzServer.Method
 
     public static class LocationFile
     {
-        /// <summary>Opens the file's folder through the desktop's opener.</summary>
+        /// <summary>Opens the file's folder through the desktop's opener (xdg-open).</summary>
         public static void ExplorerFile(string path)
         {
-            Process.Start(Path.GetDirectoryName(Path.GetFullPath(path)));
+            Process.Start("xdg-open", "\"" + Path.GetDirectoryName(Path.GetFullPath(path)) + "\"");
         }
     }
 
