@@ -83,9 +83,9 @@ namespace DRATEREX
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btnSave_Click(object o, System.EventArgs s)
 		{
-			// Accepts 1 through 100 inclusive. On rejection nothing is saved and the text is
-			// selected for retyping.
-			if (int.Parse(txtSearchPage.Text) > 100 || int.Parse(txtSearchPage.Text) < 1)
+			// Accepts whole numbers 1 through 100 inclusive. On rejection nothing is saved and the
+			// text is selected for retyping.
+			if (!int.TryParse(txtSearchPage.Text, out int searchPage) || searchPage > 100 || searchPage < 1)
 			{
 				Messagem.Warning(StringTable.Lookup.ctxNYoxrls(6912));
 				txtSearchPage.Focus();
@@ -102,6 +102,16 @@ namespace DRATEREX
 				txtSearchPage.Focus();
 				txtSearchPage.SelectAll();
 				return;
+			}
+			// A delay that is not a whole number is selected for retyping, and nothing is set.
+			foreach (System.Windows.Forms.TextBox delayBox in new[] { txtTaobaoDelay, txtTmallDelay, txtAlibabaDelay })
+			{
+				if (!int.TryParse(delayBox.Text, out int delay))
+				{
+					delayBox.Focus();
+					delayBox.SelectAll();
+					return;
+				}
 			}
 			// All four values are written together, then persisted once by Save.
 			ConfigIni.TBPageDelayed = int.Parse(txtTaobaoDelay.Text);
