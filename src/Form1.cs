@@ -164,7 +164,7 @@ namespace DRATEREX
                     series = new Series();
                     series.Name = seriesName;
                     series.ChartType = SeriesChartType.Line;
-                    series.XAxisType = AxisType.Secondary;
+                    series.XAxisType = AxisType.Primary;
                     series.MarkerSize = 8;
                     series.MarkerStyle = MarkerStyle.Circle;
                     series.XValueType = ChartValueType.Date;

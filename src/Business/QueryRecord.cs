@@ -73,8 +73,8 @@ namespace DRATEREX.Business
             {
                 condition += " and ProductId = @ProductId";
             }
-            // BETWEEN includes both bounds, and .Date drops the time part of both parameters.
-            condition += " and Date(QueryData) between @StartQueryTime and @EndQueryTime";
+            // BETWEEN includes both bounds, and Date() compares the day text of both parameters.
+            condition += " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
             string sql = "";
             //查询记录总数与页数的sql
             sql = "SELECT COUNT(id) RowCount FROM Data WHERE   " + condition;
@@ -177,7 +177,8 @@ namespace DRATEREX.Business
                 new SQLiteParameter ("@StartQueryTime", StartQueryTime.Date),
                 new SQLiteParameter ("@EndQueryTime", EndQueryTime.Date),
             };
-            sql = "delete from Data where KeyName LIKE @KeyName and ShopsName LIKE @ShopsName and ProductId=@ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
+            // As in GetPageData, the ProductId filter is added only when text is given.
+            sql = "delete from Data where KeyName LIKE @KeyName and ShopsName LIKE @ShopsName" + (string.IsNullOrWhiteSpace(SProductId) ? "" : " and ProductId=@ProductId") + " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
             // The affected row count is returned as is. 0 means no row matched the filter.
             int Deleted = SqliteCommandRunner.ExecuteNonQueryCount(ConnStr.DRATEREXData, sql, pars);//删除数据成功
             return Deleted;
@@ -203,7 +204,7 @@ namespace DRATEREX.Business
                 new SQLiteParameter ("@EndQueryTime", EndQueryTime.Date),
             };
             //查询记录sql
-            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData, 'localtime') as QueryData FROM Data WHERE KeyName LIKE @KeyName and ShopsName LIKE @ShopsName and ProductId = @ProductId and Date(QueryData) between @StartQueryTime and @EndQueryTime";
+            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData, 'localtime') as QueryData FROM Data WHERE KeyName LIKE @KeyName and ShopsName LIKE @ShopsName" + (string.IsNullOrWhiteSpace(SProductId) ? "" : " and ProductId = @ProductId") + " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
             DataSet ds = SqliteCommandRunner.FillDataSet(ConnStr.DRATEREXData, sql, pars);
             if (ds.Tables.Count > 0)
             {

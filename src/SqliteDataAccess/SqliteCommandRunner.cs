@@ -14,7 +14,80 @@ namespace SqliteDataAccess {
         public static bool TryExecuteNonQuery(Object o, Object s, Object t) {
             bool result;
             try {
-                SQLiteConnection connection = new SQLiteConnection((string)o);
+                using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                    if (connection.State != ConnectionState.Open) {
+                        connection.Open();
+                    }
+                    SQLiteCommand command = new SQLiteCommand((string)s, connection);
+                    if (t != null) {
+                        command.Parameters.AddRange((SQLiteParameter[])t);
+                    }
+                    int affected = command.ExecuteNonQuery();
+                    if (connection.State != ConnectionState.Closed) {
+                        connection.Close();
+                        connection.Dispose();
+                        command.Dispose();
+                    }
+                    result = affected > 0;
+                }
+            } catch (Exception) {
+                result = false;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Unlike the other members here, exceptions propagate to the caller. The data set gets one
+        /// table per result set the statement returns.
+        /// </summary>
+        public static DataSet FillDataSet(Object o, Object s, Object t) {
+            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                if (connection.State == ConnectionState.Closed) {
+                    connection.Open();
+                }
+                SQLiteCommand command = new SQLiteCommand((string)s, connection);
+                if (t != null) {
+                    command.Parameters.AddRange((SQLiteParameter[])t);
+                }
+                SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
+                DataSet dataSet = new DataSet();
+                adapter.Fill(dataSet);
+                command.Dispose();
+                adapter.Dispose();
+                connection.Close();
+                return dataSet;
+            }
+        }
+
+        /// <summary>
+        /// Returns the first column of the first row, or null when the query yields no rows.
+        /// Exceptions propagate.
+        /// </summary>
+        public static Object ExecuteScalar2(Object o, Object s, Object t) {
+            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                if (connection.State != ConnectionState.Open) {
+                    connection.Open();
+                }
+                SQLiteCommand command = new SQLiteCommand((string)s, connection);
+                if (t != null) {
+                    command.Parameters.AddRange((SQLiteParameter[])t);
+                }
+                object value = command.ExecuteScalar();
+                if (connection.State != ConnectionState.Closed) {
+                    connection.Close();
+                    connection.Dispose();
+                    command.Dispose();
+                }
+                return value;
+            }
+        }
+
+        /// <summary>
+        /// Returns the raw changed-row count, so zero is a normal result here. Exceptions
+        /// propagate.
+        /// </summary>
+        public static int ExecuteNonQueryCount(Object o, Object s, Object t) {
+            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
                 if (connection.State != ConnectionState.Open) {
                     connection.Open();
                 }
@@ -28,82 +101,13 @@ namespace SqliteDataAccess {
                     connection.Dispose();
                     command.Dispose();
                 }
-                result = affected > 0;
-            } catch (Exception) {
-                result = false;
+                return affected;
             }
-            return result;
         }
 
         /// <summary>
-        /// Unlike the other members here, exceptions propagate to the caller. The data set gets one
-        /// table per result set the statement returns.
-        /// </summary>
-        public static DataSet FillDataSet(Object o, Object s, Object t) {
-            SQLiteConnection connection = new SQLiteConnection((string)o);
-            if (connection.State == ConnectionState.Closed) {
-                connection.Open();
-            }
-            SQLiteCommand command = new SQLiteCommand((string)s, connection);
-            if (t != null) {
-                command.Parameters.AddRange((SQLiteParameter[])t);
-            }
-            SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
-            DataSet dataSet = new DataSet();
-            adapter.Fill(dataSet);
-            command.Dispose();
-            adapter.Dispose();
-            connection.Close();
-            return dataSet;
-        }
-
-        /// <summary>
-        /// Returns the first column of the first row, or null when the query yields no rows.
-        /// Exceptions propagate.
-        /// </summary>
-        public static Object ExecuteScalar2(Object o, Object s, Object t) {
-            SQLiteConnection connection = new SQLiteConnection((string)o);
-            if (connection.State != ConnectionState.Open) {
-                connection.Open();
-            }
-            SQLiteCommand command = new SQLiteCommand((string)s, connection);
-            if (t != null) {
-                command.Parameters.AddRange((SQLiteParameter[])t);
-            }
-            object value = command.ExecuteScalar();
-            if (connection.State != ConnectionState.Closed) {
-                connection.Close();
-                connection.Dispose();
-                command.Dispose();
-            }
-            return value;
-        }
-
-        /// <summary>
-        /// Returns the raw changed-row count, so zero is a normal result here. Exceptions
-        /// propagate.
-        /// </summary>
-        public static int ExecuteNonQueryCount(Object o, Object s, Object t) {
-            SQLiteConnection connection = new SQLiteConnection((string)o);
-            if (connection.State != ConnectionState.Open) {
-                connection.Open();
-            }
-            SQLiteCommand command = new SQLiteCommand((string)s, connection);
-            if (t != null) {
-                command.Parameters.AddRange((SQLiteParameter[])t);
-            }
-            int affected = command.ExecuteNonQuery();
-            if (connection.State != ConnectionState.Closed) {
-                connection.Close();
-                connection.Dispose();
-                command.Dispose();
-            }
-            return affected;
-        }
-
-        /// <summary>
-        /// The adapter is built before its command and connection are closed and disposed, and only
-        /// that command is set on it. Any exception during setup yields null.
+        /// The connection is closed but not disposed, so the adapter's Fill opens it again; only
+        /// the command is set on the adapter. Any exception during setup yields null.
         /// </summary>
         public static SQLiteDataAdapter CreateDataAdapter(Object o, Object s, Object t) {
             try {
@@ -118,8 +122,6 @@ namespace SqliteDataAccess {
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                 if (connection.State != ConnectionState.Closed) {
                     connection.Close();
-                    connection.Dispose();
-                    command.Dispose();
                 }
                 return adapter;
             } catch (Exception) {
@@ -129,28 +131,29 @@ namespace SqliteDataAccess {
 
         public static DataView CreateDataView(Object o, Object s, Object t) {
             try {
-                SQLiteConnection connection = new SQLiteConnection((string)o);
-                if (connection.State != ConnectionState.Open) {
-                    connection.Open();
+                using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                    if (connection.State != ConnectionState.Open) {
+                        connection.Open();
+                    }
+                    SQLiteCommand command = new SQLiteCommand((string)s, connection);
+                    if (t != null) {
+                        command.Parameters.AddRange((SQLiteParameter[])t);
+                    }
+                    SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
+                    DataSet dataSet = new DataSet();
+                    adapter.Fill(dataSet);
+                    // A statement that returns no result set adds no table, so this index throws and
+                    // the method returns null.
+                    DataView view = new DataView(dataSet.Tables[0]);
+                    if (connection.State != ConnectionState.Closed) {
+                        connection.Close();
+                        connection.Dispose();
+                        command.Dispose();
+                        adapter.Dispose();
+                        dataSet.Dispose();
+                    }
+                    return view;
                 }
-                SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                if (t != null) {
-                    command.Parameters.AddRange((SQLiteParameter[])t);
-                }
-                SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
-                DataSet dataSet = new DataSet();
-                adapter.Fill(dataSet);
-                // A statement that returns no result set adds no table, so this index throws and
-                // the method returns null.
-                DataView view = new DataView(dataSet.Tables[0]);
-                if (connection.State != ConnectionState.Closed) {
-                    connection.Close();
-                    connection.Dispose();
-                    command.Dispose();
-                    adapter.Dispose();
-                    dataSet.Dispose();
-                }
-                return view;
             } catch (Exception) {
                 return null;
             }
@@ -159,18 +162,19 @@ namespace SqliteDataAccess {
         public static bool TryRunStoredCommand(Object o) {
             try {
                 string sql = "PRAGMA journal_mode=WAL;";
-                SQLiteConnection conn = new SQLiteConnection((string)o);
-                if (conn.State != ConnectionState.Open) {
-                    conn.Open();
+                using (SQLiteConnection conn = new SQLiteConnection((string)o)) {
+                    if (conn.State != ConnectionState.Open) {
+                        conn.Open();
+                    }
+                    SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+                    cmd.ExecuteNonQuery();
+                    if (conn.State != ConnectionState.Closed) {
+                        conn.Close();
+                        conn.Dispose();
+                        cmd.Dispose();
+                    }
+                    return true;
                 }
-                SQLiteCommand cmd = new SQLiteCommand(sql, conn);
-                cmd.ExecuteNonQuery();
-                if (conn.State != ConnectionState.Closed) {
-                    conn.Close();
-                    conn.Dispose();
-                    cmd.Dispose();
-                }
-                return true;
             } catch (Exception) {
                 return false;
             }

@@ -36,6 +36,17 @@ namespace DRATEREX.Tests
         }
 
         [Fact]
+        public void AReturnedAdapterStillFills()
+        {
+            QueryRecord.AddData("kw", 1, "shop", "天猫", "product", "p1");
+            object adapter = typeof(QueryRecord).Assembly.GetType("SqliteDataAccess.SqliteCommandRunner").GetMethod("CreateDataAdapter")
+                .Invoke(null, new object[] { ConnStr.DRATEREXData, "select * from Data", null });
+            DataSet dataSet = new DataSet();
+            ((System.Data.Common.DbDataAdapter)adapter).Fill(dataSet);
+            Assert.Equal(1, dataSet.Tables[0].Rows.Count);
+        }
+
+        [Fact]
         public void FiltersMatchPartOfKeywordAndShopTheWholeProductAndTheDays()
         {
             QueryRecord.AddData("red shoes", 1, "shopA", "天猫", "product", "p1");
@@ -53,6 +64,8 @@ namespace DRATEREX.Tests
             Assert.Equal(0, recordCount);
             QueryRecord.GetPageData("", "", "", Yesterday.AddDays(-7), Yesterday, 1, 20, out pageCount, out recordCount);
             Assert.Equal(0, recordCount);
+            QueryRecord.GetPageData("", "", "", DateTime.Today, DateTime.Today, 1, 20, out pageCount, out recordCount);
+            Assert.Equal(4, recordCount);
         }
 
         [Fact]
@@ -69,12 +82,14 @@ namespace DRATEREX.Tests
             Assert.Equal(DateTime.Today, DateTime.Parse(found.Rows[0]["QueryData"].ToString()).Date);
             Assert.Equal(2, QueryRecord.GetData("shoes", "A", "p1", Yesterday, DateTime.Today).Rows.Count);
             Assert.Equal(0, QueryRecord.GetData("red", "shopA", "p1", Yesterday.AddDays(-7), Yesterday).Rows.Count);
+            Assert.Equal(3, QueryRecord.GetData("red", "", "", DateTime.Today, DateTime.Today).Rows.Count);
 
             Assert.Equal(0, QueryRecord.DeleteData("red", "shopA", "p1", Yesterday.AddDays(-7), Yesterday));
             Assert.Equal(2, QueryRecord.DeleteData("shoes", "A", "p1", Yesterday, DateTime.Today));
             int pageCount, recordCount;
             QueryRecord.GetPageData(1, 20, out pageCount, out recordCount);
             Assert.Equal(2, recordCount);
+            Assert.Equal(1, QueryRecord.DeleteData("red", "B", "", DateTime.Today, DateTime.Today));
 
             Assert.True(QueryRecord.ClertData());
             QueryRecord.GetPageData(1, 20, out pageCount, out recordCount);
