@@ -35,7 +35,8 @@ namespace DRATEREX
         {
             searchSites = Shops.GetAllPlatform();
             webBroClass = new WebBroClass();
-            // The queries run on a separate thread so Load returns and the window can be shown.
+            // The queries run on a separate thread so Load returns and the window can be shown; that
+            // thread sets the window's controls through Invoke.
             thread = new Thread(new ThreadStart(Doing));
             thread.Start();
         }
@@ -66,9 +67,9 @@ namespace DRATEREX
             {
                 for (int page = 0; page < ConfigIni.SearchPage; page++)
                 {
-                    labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5406), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) });
+                    Invoke((MethodInvoker)(() => labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5406), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) })));
                     string url = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5438), keyWords[i], StringTable.Lookup.ctxNYoxrls(5502), page * 44 });
-                    webBrowser.Url = new Uri(url);
+                    Invoke((MethodInvoker)(() => webBrowser.Url = new Uri(url)));
                     // Application.DoEvents lets the DocumentCompleted handler run and fill
                     // InneHtml; the loop has no timeout.
                     while (string.IsNullOrEmpty(webBroClass.InneHtml))
@@ -82,6 +83,8 @@ namespace DRATEREX
                     // not requested.
                     if (matches.Count == 0)
                     {
+                        // Emptied so that the next keyword's wait loop waits for its own page.
+                        webBroClass = new WebBroClass();
                         break;
                     }
                     int index = 0;
@@ -109,23 +112,26 @@ namespace DRATEREX
                             }
                         }
                     }
+                    // Reset before the next page so its wait loop waits for the new document
+                    // rather than reading this one.
+                    webBroClass = new WebBroClass();
                     // Each site has its own configured pause between page requests.
                     Thread.Sleep(ConfigIni.TBPageDelayed);
                 }
                 // Progress only moves when the step is at least 1 whole point.
                 if ((int)step >= 1)
                 {
-                    progressBar.Value += (int)step;
-                    labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+                    Invoke((MethodInvoker)(() => progressBar.Value += (int)step));
+                    Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
                     step = 0f;
                 }
-                step += step;
+                step += total / keyWords.Length;
             }
             // The next site's wait loop needs an empty InneHtml, or it would return at once with
             // this site's last page.
             webBroClass = new WebBroClass();
-            progressBar.Value = total;
-            labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+            Invoke((MethodInvoker)(() => progressBar.Value = total));
+            Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
         }
 
         private void QueryTmall()
@@ -149,9 +155,9 @@ namespace DRATEREX
             {
                 for (int page = 0; page < ConfigIni.SearchPage; page++)
                 {
-                    labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5738), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) });
+                    Invoke((MethodInvoker)(() => labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5738), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) })));
                     string url = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(5754), keyWords[i], StringTable.Lookup.ctxNYoxrls(5502), page * 60 });
-                    webBrowser.Url = new Uri(url);
+                    Invoke((MethodInvoker)(() => webBrowser.Url = new Uri(url)));
                     while (string.IsNullOrEmpty(webBroClass.InneHtml))
                     {
                         Application.DoEvents();
@@ -161,6 +167,8 @@ namespace DRATEREX
                     MatchCollection matches = new Regex(pattern, RegexOptions.IgnoreCase).Matches(html);
                     if (matches.Count == 0)
                     {
+                        // Emptied so that the next keyword's wait loop waits for its own page.
+                        webBroClass = new WebBroClass();
                         break;
                     }
                     int index = 0;
@@ -188,14 +196,14 @@ namespace DRATEREX
                 }
                 if ((int)step >= 1)
                 {
-                    progressBar.Value += (int)step;
-                    labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+                    Invoke((MethodInvoker)(() => progressBar.Value += (int)step));
+                    Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
                     step = 0f;
                 }
-                step += step;
+                step += total / keyWords.Length;
             }
-            progressBar.Value = total;
-            labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+            Invoke((MethodInvoker)(() => progressBar.Value = total));
+            Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
         }
 
         private void QueryAlibaba()
@@ -219,12 +227,12 @@ namespace DRATEREX
             {
                 for (int page = 0; page < ConfigIni.SearchPage; page++)
                 {
-                    labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(6198), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) });
+                    Invoke((MethodInvoker)(() => labelKeyword.Text = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(6198), keyWords[i], StringTable.Lookup.ctxNYoxrls(5422), page + 1, StringTable.Lookup.ctxNYoxrls(5428) })));
                     // Unlike the other two sites, the keyword is URL-encoded and the page
                     // parameter is a 1-based page number, not an item offset.
                     string keyWord = UrlHelper.ConverUrlCoding(keyWords[i]);
                     string url = string.Concat(new object[] { StringTable.Lookup.ctxNYoxrls(6218), keyWord, StringTable.Lookup.ctxNYoxrls(6332), page + 1 });
-                    webBrowser.Url = new Uri(url);
+                    Invoke((MethodInvoker)(() => webBrowser.Url = new Uri(url)));
                     // Besides waiting for the first document, this loop keeps pumping while the
                     // page holds either marker string, so the user can work through that page in
                     // the browser and the parse only starts once a page without them has loaded.
@@ -238,7 +246,7 @@ namespace DRATEREX
                         // completed handler fills it again.
                         if (webBroClass.InneHtml == null)
                         {
-                            webBrowser.Url = new Uri(url);
+                            Invoke((MethodInvoker)(() => webBrowser.Url = new Uri(url)));
                             webBroClass.InneHtml = "";
                         }
                     }
@@ -247,6 +255,8 @@ namespace DRATEREX
                     MatchCollection matches = new Regex(pattern, RegexOptions.IgnoreCase).Matches(html);
                     if (matches.Count == 0)
                     {
+                        // Emptied so that the next keyword's wait loop waits for its own page.
+                        webBroClass = new WebBroClass();
                         break;
                     }
                     int index = 0;
@@ -271,14 +281,14 @@ namespace DRATEREX
                 }
                 if ((int)step >= 1)
                 {
-                    progressBar.Value += (int)step;
-                    labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+                    Invoke((MethodInvoker)(() => progressBar.Value += (int)step));
+                    Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
                     step = 0f;
                 }
-                step += step;
+                step += total / keyWords.Length;
             }
-            progressBar.Value = total;
-            labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720);
+            Invoke((MethodInvoker)(() => progressBar.Value = total));
+            Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
         }
 
         private void webBrowser_DocumentCompleted(object o, WebBrowserDocumentCompletedEventArgs s)
@@ -413,14 +423,14 @@ namespace DRATEREX
                 shopTable = Shops.GetDataTable();
             }
             // The per-site shares are computed from 100, so the maximum has to stay 100.
-            progressBar.Maximum = 100;
+            Invoke((MethodInvoker)(() => progressBar.Maximum = 100));
             QueryTaobao();
             QueryTmall();
             QueryAlibaba();
             // Fills the bar to the maximum to cover the points lost to integer shares.
-            progressBar.Value = progressBar.Maximum;
-            labelProgress.Text = StringTable.Lookup.ctxNYoxrls(6886);
-            Close();
+            Invoke((MethodInvoker)(() => progressBar.Value = progressBar.Maximum));
+            Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(6886)));
+            Invoke((MethodInvoker)(() => Close()));
         }
     }
 }

@@ -20,15 +20,18 @@ namespace DRATEREX.Business
                 Uri uri = new Uri(url);
                 WebRequest request = WebRequest.Create(uri);
                 // An HTTP error status throws a WebException here, which becomes the empty result.
-                WebResponse response = request.GetResponse();
-                Stream stream = response.GetResponseStream();
-                // An unknown encoding name throws and also yields an empty string.
-                StreamReader reader = new StreamReader(stream, Encoding.GetEncoding(encoding));
-                string content = reader.ReadToEnd();
-                reader.Close();
-                stream.Close();
-                response.Close();
-                return content;
+                // The using block closes the response and its stream also when reading throws.
+                using (WebResponse response = request.GetResponse())
+                {
+                    Stream stream = response.GetResponseStream();
+                    // An unknown encoding name throws and also yields an empty string.
+                    StreamReader reader = new StreamReader(stream, Encoding.GetEncoding(encoding));
+                    string content = reader.ReadToEnd();
+                    reader.Close();
+                    stream.Close();
+                    response.Close();
+                    return content;
+                }
             }
             catch (Exception)
             {

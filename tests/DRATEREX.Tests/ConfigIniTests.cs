@@ -20,7 +20,7 @@ namespace DRATEREX.Tests
         }
 
         /// <summary>Starts on a copy of the settings file that the build puts beside the tests, and returns its path.</summary>
-        private static string StartWithCopy()
+        internal static string StartWithCopy()
         {
             string iniPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ini");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "进程设置.ini"), iniPath);

@@ -1,0 +1,38 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DRATEREX.Business;
+using Xunit;
+
+namespace DRATEREX.Tests
+{
+    public class QueryHandleTests
+    {
+        /// <summary>
+        /// The shops' platforms are names that no site query takes here, so the run goes straight
+        /// through; the worker may touch the window only through its own thread.
+        /// </summary>
+        [Fact]
+        public void QueryWindowRunsAndClosesItself()
+        {
+            TestData.Reset();
+            Shops.AddData("shopA", "user1", "天猫", "red");
+            string iniPath = ConfigIniTests.StartWithCopy();
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (QueryHandle query = new QueryHandle())
+                {
+                    query.ShowDialog();
+                    ProgressBar progressBar = (ProgressBar)typeof(QueryHandle).GetField("progressBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(query);
+                    Assert.Equal(100, progressBar.Value);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                File.Delete(iniPath);
+            }
+        }
+    }
+}
