@@ -66,7 +66,7 @@ namespace DRATEREX.Business
             string condition = "1=1 and KeyName LIKE @KeyName and ShopsName LIKE @ShopsName";
             // Wrapping the search text in % makes an empty or null keyword or shop match every
             // non-null value, since null concatenates as an empty string.
-            string returnFields = "Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,   datetime(QueryData, 'localtime') as QueryData"; //要返回的字段
+            string returnFields = "Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,   datetime(QueryData) as QueryData"; //要返回的字段
             // The ProductId filter is added only when text is given. Otherwise @ProductId is bound
             // but not referenced.
             if (!string.IsNullOrWhiteSpace(SProductId))
@@ -119,7 +119,7 @@ namespace DRATEREX.Business
             // 1=1 keeps the WHERE clause valid with no filters, matching the shape of the filtered
             // overload.
             string condition = "1=1";
-            string returnFields = "Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,   datetime(QueryData, 'localtime') as QueryData"; //要返回的字段
+            string returnFields = "Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,   datetime(QueryData) as QueryData"; //要返回的字段
             
             string sql = "";
             //查询记录总数与页数的sql
@@ -204,7 +204,7 @@ namespace DRATEREX.Business
                 new SQLiteParameter ("@EndQueryTime", EndQueryTime.Date),
             };
             //查询记录sql
-            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData, 'localtime') as QueryData FROM Data WHERE KeyName LIKE @KeyName and ShopsName LIKE @ShopsName" + (string.IsNullOrWhiteSpace(SProductId) ? "" : " and ProductId = @ProductId") + " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
+            sql = "SELECT Id, KeyName, RanKing, ShopsName, Platform, ProductName,  ProductId,  datetime(QueryData) as QueryData FROM Data WHERE KeyName LIKE @KeyName and ShopsName LIKE @ShopsName" + (string.IsNullOrWhiteSpace(SProductId) ? "" : " and ProductId = @ProductId") + " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
             DataSet ds = SqliteCommandRunner.FillDataSet(ConnStr.DRATEREXData, sql, pars);
             if (ds.Tables.Count > 0)
             {

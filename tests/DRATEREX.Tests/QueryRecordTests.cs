@@ -80,6 +80,7 @@ namespace DRATEREX.Tests
             Assert.Equal(1, found.Rows.Count);
             Assert.IsType<int>(found.Rows[0]["RanKing"]);
             Assert.Equal(DateTime.Today, DateTime.Parse(found.Rows[0]["QueryData"].ToString()).Date);
+            Assert.InRange(DateTime.Parse(found.Rows[0]["QueryData"].ToString()), DateTime.Now.AddMinutes(-5), DateTime.Now);
             Assert.Equal(2, QueryRecord.GetData("shoes", "A", "p1", Yesterday, DateTime.Today).Rows.Count);
             Assert.Equal(0, QueryRecord.GetData("red", "shopA", "p1", Yesterday.AddDays(-7), Yesterday).Rows.Count);
             Assert.Equal(3, QueryRecord.GetData("red", "", "", DateTime.Today, DateTime.Today).Rows.Count);
