@@ -9,8 +9,8 @@ namespace DRATEREX.Tests
     public class QueryHandleTests
     {
         /// <summary>
-        /// The shops' platforms are names that no site query takes here, so the run goes straight
-        /// through; the worker may touch the window only through its own thread.
+        /// The shop's platform is a name that no site query takes here, so the run goes straight
+        /// through; with cross-thread checks on, the worker may set the window only through Invoke.
         /// </summary>
         [Fact]
         public void QueryWindowRunsAndClosesItself()
