@@ -106,7 +106,7 @@ namespace DRATEREX
 			// A delay that is not a whole number is selected for retyping, and nothing is set.
 			foreach (System.Windows.Forms.TextBox delayBox in new[] { txtTaobaoDelay, txtTmallDelay, txtAlibabaDelay })
 			{
-				if (!int.TryParse(delayBox.Text, out int delay))
+				if (!int.TryParse(delayBox.Text, out _))
 				{
 					delayBox.Focus();
 					delayBox.SelectAll();
