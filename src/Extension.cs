@@ -95,7 +95,7 @@ namespace DRATEREX
             Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(1846));
             QueryRecord.ClertData();
             Shops.ClertData();
-            SqliteCommandRunner.TryRunStoredCommand(ConnStr.DRATEREXData);
+            SqliteCommandRunner.TrySetWalJournalMode(ConnStr.DRATEREXData);
             Messagem.Asterisk("Feito!É recomendado desligar e abrir o sistema!");
         }
 

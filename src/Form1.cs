@@ -269,7 +269,7 @@ namespace DRATEREX
                     int deleted = QueryRecord.DeleteData(textBoxName.Text, textBoxLoginId.Text, textBoxPhone.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
                     MzServer.Method.Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(3008) + deleted + StringTable.Lookup.ctxNYoxrls(3020));
                     // This runs against the data connection after every delete and clear.
-                    SqliteCommandRunner.TryRunStoredCommand(ConnStr.DRATEREXData);
+                    SqliteCommandRunner.TrySetWalJournalMode(ConnStr.DRATEREXData);
                     LoadData();
                 }
             }
@@ -284,7 +284,7 @@ namespace DRATEREX
             {
                 QueryRecord.ClertData();
                 MzServer.Method.Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(3096));
-                SqliteCommandRunner.TryRunStoredCommand(ConnStr.DRATEREXData);
+                SqliteCommandRunner.TrySetWalJournalMode(ConnStr.DRATEREXData);
                 LoadData();
             }
         }

@@ -7,20 +7,19 @@ namespace SqliteDataAccess {
     internal class SqliteCommandRunner {
 
         /// <summary>
-        /// o is the connection string, s the SQL text, t an SQLiteParameter[] or null. Returns true
-        /// only when at least one row changed, so a statement that matches no rows reads the same
-        /// as a failure.
+        /// Returns true only when at least one row changed, so a statement that matches no rows
+        /// reads the same as a failure.
         /// </summary>
-        public static bool TryExecuteNonQuery(Object o, Object s, Object t) {
+        public static bool TryExecuteNonQuery(string connectionString, string sql, SQLiteParameter[] parameters) {
             bool result;
             try {
-                using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                using (SQLiteConnection connection = new SQLiteConnection(connectionString)) {
                     if (connection.State != ConnectionState.Open) {
                         connection.Open();
                     }
-                    SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                    if (t != null) {
-                        command.Parameters.AddRange((SQLiteParameter[])t);
+                    SQLiteCommand command = new SQLiteCommand(sql, connection);
+                    if (parameters != null) {
+                        command.Parameters.AddRange(parameters);
                     }
                     int affected = command.ExecuteNonQuery();
                     if (connection.State != ConnectionState.Closed) {
@@ -40,14 +39,14 @@ namespace SqliteDataAccess {
         /// Unlike the other members here, exceptions propagate to the caller. The data set gets one
         /// table per result set the statement returns.
         /// </summary>
-        public static DataSet FillDataSet(Object o, Object s, Object t) {
-            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+        public static DataSet FillDataSet(string connectionString, string sql, SQLiteParameter[] parameters) {
+            using (SQLiteConnection connection = new SQLiteConnection(connectionString)) {
                 if (connection.State == ConnectionState.Closed) {
                     connection.Open();
                 }
-                SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                if (t != null) {
-                    command.Parameters.AddRange((SQLiteParameter[])t);
+                SQLiteCommand command = new SQLiteCommand(sql, connection);
+                if (parameters != null) {
+                    command.Parameters.AddRange(parameters);
                 }
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                 DataSet dataSet = new DataSet();
@@ -63,14 +62,14 @@ namespace SqliteDataAccess {
         /// Returns the first column of the first row, or null when the query yields no rows.
         /// Exceptions propagate.
         /// </summary>
-        public static Object ExecuteScalar2(Object o, Object s, Object t) {
-            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+        public static Object ExecuteScalar(string connectionString, string sql, SQLiteParameter[] parameters) {
+            using (SQLiteConnection connection = new SQLiteConnection(connectionString)) {
                 if (connection.State != ConnectionState.Open) {
                     connection.Open();
                 }
-                SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                if (t != null) {
-                    command.Parameters.AddRange((SQLiteParameter[])t);
+                SQLiteCommand command = new SQLiteCommand(sql, connection);
+                if (parameters != null) {
+                    command.Parameters.AddRange(parameters);
                 }
                 object value = command.ExecuteScalar();
                 if (connection.State != ConnectionState.Closed) {
@@ -86,14 +85,14 @@ namespace SqliteDataAccess {
         /// Returns the raw changed-row count, so zero is a normal result here. Exceptions
         /// propagate.
         /// </summary>
-        public static int ExecuteNonQueryCount(Object o, Object s, Object t) {
-            using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+        public static int ExecuteNonQueryCount(string connectionString, string sql, SQLiteParameter[] parameters) {
+            using (SQLiteConnection connection = new SQLiteConnection(connectionString)) {
                 if (connection.State != ConnectionState.Open) {
                     connection.Open();
                 }
-                SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                if (t != null) {
-                    command.Parameters.AddRange((SQLiteParameter[])t);
+                SQLiteCommand command = new SQLiteCommand(sql, connection);
+                if (parameters != null) {
+                    command.Parameters.AddRange(parameters);
                 }
                 int affected = command.ExecuteNonQuery();
                 if (connection.State != ConnectionState.Closed) {
@@ -109,15 +108,15 @@ namespace SqliteDataAccess {
         /// The connection is closed but not disposed, so the adapter's Fill opens it again; only
         /// the command is set on the adapter. Any exception during setup yields null.
         /// </summary>
-        public static SQLiteDataAdapter CreateDataAdapter(Object o, Object s, Object t) {
+        public static SQLiteDataAdapter CreateDataAdapter(string connectionString, string sql, SQLiteParameter[] parameters) {
             try {
-                SQLiteConnection connection = new SQLiteConnection((string)o);
+                SQLiteConnection connection = new SQLiteConnection(connectionString);
                 if (connection.State != ConnectionState.Open) {
                     connection.Open();
                 }
-                SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                if (t != null) {
-                    command.Parameters.AddRange((SQLiteParameter[])t);
+                SQLiteCommand command = new SQLiteCommand(sql, connection);
+                if (parameters != null) {
+                    command.Parameters.AddRange(parameters);
                 }
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                 if (connection.State != ConnectionState.Closed) {
@@ -129,15 +128,15 @@ namespace SqliteDataAccess {
             }
         }
 
-        public static DataView CreateDataView(Object o, Object s, Object t) {
+        public static DataView CreateDataView(string connectionString, string sql, SQLiteParameter[] parameters) {
             try {
-                using (SQLiteConnection connection = new SQLiteConnection((string)o)) {
+                using (SQLiteConnection connection = new SQLiteConnection(connectionString)) {
                     if (connection.State != ConnectionState.Open) {
                         connection.Open();
                     }
-                    SQLiteCommand command = new SQLiteCommand((string)s, connection);
-                    if (t != null) {
-                        command.Parameters.AddRange((SQLiteParameter[])t);
+                    SQLiteCommand command = new SQLiteCommand(sql, connection);
+                    if (parameters != null) {
+                        command.Parameters.AddRange(parameters);
                     }
                     SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                     DataSet dataSet = new DataSet();
@@ -159,10 +158,10 @@ namespace SqliteDataAccess {
             }
         }
 
-        public static bool TryRunStoredCommand(Object o) {
+        public static bool TrySetWalJournalMode(string connectionString) {
             try {
                 string sql = "PRAGMA journal_mode=WAL;";
-                using (SQLiteConnection conn = new SQLiteConnection((string)o)) {
+                using (SQLiteConnection conn = new SQLiteConnection(connectionString)) {
                     if (conn.State != ConnectionState.Open) {
                         conn.Open();
                     }
