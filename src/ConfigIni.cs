@@ -34,7 +34,7 @@ namespace DRATEREX
 
 		private static string changedKeys;
 
-		private static Dictionary<string, object> changedProperties = new Dictionary<string, object>();
+		private static Dictionary<string, string> changedProperties = new Dictionary<string, string>();
 
 		public static int ContactTimeout
 		{
@@ -43,7 +43,7 @@ namespace DRATEREX
 				string text = "联系对象超时";
 				// Until set, each read goes to the file, so outside edits show; int.Parse throws
 				// if the text is not a whole number.
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return contactTimeout;
 				}
@@ -62,7 +62,7 @@ namespace DRATEREX
 			{
 				string text = "群发消息内容";
 				// Inverted test, same rule: the file value is returned until the setter runs.
-				if (!changedKeys.Contains("" + text + ""))
+				if (!changedKeys.Contains(text))
 				{
 					return iniHelper.GetValue(sectionName, text);
 				}
@@ -80,7 +80,7 @@ namespace DRATEREX
 			get
 			{
 				string text = "拒绝资料的版本号";
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return rejectVersion;
 				}
@@ -98,7 +98,7 @@ namespace DRATEREX
 			get
 			{
 				string text = "淘宝页码延迟";
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return tbPageDelayed;
 				}
@@ -116,7 +116,7 @@ namespace DRATEREX
 			get
 			{
 				string text = "天猫页码延迟";
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return tmPageDelayed;
 				}
@@ -134,7 +134,7 @@ namespace DRATEREX
 			get
 			{
 				string text = "阿里页码延迟";
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return alibabaPageDelayed;
 				}
@@ -152,7 +152,7 @@ namespace DRATEREX
 			get
 			{
 				string text = "阿里搜索页码设置";
-				if (changedKeys.Contains("" + text + ""))
+				if (changedKeys.Contains(text))
 				{
 					return searchPage;
 				}
@@ -165,13 +165,13 @@ namespace DRATEREX
 			}
 		}
 
-		private static void MarkChanged(object key, [CallerMemberName] string property = "")
+		private static void MarkChanged(string key, [CallerMemberName] string property = "")
 		{
 			changedProperties[property] = key;
 			// Keys are joined without a separator, so this and every lookup are substring tests.
-			if (!changedKeys.Contains("" + key + ""))
+			if (!changedKeys.Contains(key))
 			{
-				changedKeys = changedKeys + "" + key + "";
+				changedKeys = changedKeys + key;
 			}
 		}
 
@@ -185,7 +185,7 @@ namespace DRATEREX
 				// value through that getter.
 				if (changedProperties.ContainsKey(propertyInfo.Name))
 				{
-					iniHelper.SetValue(sectionName, (string)changedProperties[propertyInfo.Name], propertyInfo.GetValue(null, null));
+					iniHelper.SetValue(sectionName, changedProperties[propertyInfo.Name], propertyInfo.GetValue(null, null));
 				}
 			}
 		}
@@ -195,9 +195,7 @@ namespace DRATEREX
 			PropertyInfo[] properties = null;
 			try
 			{
-				Type type = typeof(ConfigIni);
-				object obj = System.Activator.CreateInstance(type);
-				properties = type.GetProperties(BindingFlags.Static | BindingFlags.Public);
+				properties = typeof(ConfigIni).GetProperties(BindingFlags.Static | BindingFlags.Public);
 			}
 			catch (Exception)
 			{
