@@ -66,8 +66,7 @@ namespace DRATEREX
 			// The page is fetched from the address typed in txtKeyword. If the placeholder text
 			// was never replaced, that placeholder is what gets requested.
 			string inneHtml = MzServer.Method.UrlHtml.GetHttpWebRequest(this.txtKeyword.Text, StringTable.Lookup.ctxNYoxrls(414), StringTable.Lookup.ctxNYoxrls(430)).InneHtml;
-			bool flag = !string.IsNullOrWhiteSpace(inneHtml);
-			if (flag)
+			if (!string.IsNullOrWhiteSpace(inneHtml))
 			{
 				if (!this.txtKeyword.Text.Contains(StringTable.Lookup.ctxNYoxrls(468)))
 				{
@@ -143,8 +142,7 @@ namespace DRATEREX
 		{
 			// Must match the placeholder set in InitializeComponent, so that only the placeholder
 			// is shown grey.
-			bool flag = this.txtKeyword.Text != "http:// 或者 https://";
-			if (flag)
+			if (this.txtKeyword.Text != "http:// 或者 https://")
 			{
 				this.txtKeyword.ForeColor = Color.Black;
 			}
@@ -156,8 +154,7 @@ namespace DRATEREX
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DRATEREX.Business;
 
@@ -41,15 +40,12 @@ namespace DRATEREX
             InitializeComponent();
         }
 
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnAtualizarOnline_Click(object o, EventArgs s)
         {
             try
             {
                 // Whitespace-only input counts as empty, so nothing is saved or packed.
-                var isEmpty = string.IsNullOrWhiteSpace(txtLink.Text);
-                if (isEmpty)
+                if (string.IsNullOrWhiteSpace(txtLink.Text))
                 {
                     Messagem.Warning(StringTable.Lookup.ctxNYoxrls(1634));
                     return;
@@ -75,11 +71,9 @@ namespace DRATEREX
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnAtualizacaoOffline_Click(object o, EventArgs s)
         {
-            var flag = Messagem.QuestionByBool("Antes de iniciar a atualização o melhor é fazer um backup do banco.Confirmar?");
-            if (!flag) return;
+            if (!Messagem.QuestionByBool("Antes de iniciar a atualização o melhor é fazer um backup do banco.Confirmar?")) return;
 
             // The backup runs in the dialog's FileOk handler, so cancelling the dialog changes
             // nothing.
@@ -87,7 +81,6 @@ namespace DRATEREX
                 sfdBackup.ShowDialog();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void sfdBackup_FileOk(object o, CancelEventArgs s)
         {
             // Overwrites an existing file. If the copy throws, no data is cleared.
@@ -99,20 +92,17 @@ namespace DRATEREX
             Messagem.Asterisk("Feito!É recomendado desligar e abrir o sistema!");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void lkbPromotion_LinkClicked(object o, LinkLabelLinkClickedEventArgs s)
         {
             Process.Start("http://" + ConfigIni.Promotion);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null) components.Dispose();
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             lblLink = new Label();

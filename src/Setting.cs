@@ -19,12 +19,10 @@ namespace DRATEREX
 
 		public string WebUrl
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return webUrl;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				webUrl = value;
@@ -33,12 +31,10 @@ namespace DRATEREX
 
 		public string InneHtml
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return innerHtml;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				innerHtml = value;
@@ -74,13 +70,11 @@ namespace DRATEREX
 			InitializeComponent();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btnCancel_Click(object o, EventArgs s)
 		{
 			Close();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btnSave_Click(object o, System.EventArgs s)
 		{
 			// Accepts whole numbers 1 through 100 inclusive. On rejection nothing is saved and the
@@ -122,7 +116,6 @@ namespace DRATEREX
 			Close();
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Setting_Load(object o, System.EventArgs s)
 		{
 			txtTaobaoDelay.Text = ConfigIni.TBPageDelayed.ToString();
@@ -140,7 +133,6 @@ namespace DRATEREX
 			}
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
@@ -150,7 +142,6 @@ namespace DRATEREX
 			base.Dispose(disposing);
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			txtTaobaoDelay = new TextBox();

@@ -180,8 +180,7 @@ namespace DRATEREX.Business
             // As in GetPageData, the ProductId filter is added only when text is given.
             sql = "delete from Data where KeyName LIKE @KeyName and ShopsName LIKE @ShopsName" + (string.IsNullOrWhiteSpace(SProductId) ? "" : " and ProductId=@ProductId") + " and Date(QueryData) between Date(@StartQueryTime) and Date(@EndQueryTime)";
             // The affected row count is returned as is. 0 means no row matched the filter.
-            int Deleted = SqliteCommandRunner.ExecuteNonQueryCount(ConnStr.DRATEREXData, sql, pars);//删除数据成功
-            return Deleted;
+            return SqliteCommandRunner.ExecuteNonQueryCount(ConnStr.DRATEREXData, sql, pars);//删除数据成功
         }
 
         /// <summary>
