@@ -40,7 +40,7 @@ namespace DRATEREX
             InitializeComponent();
         }
 
-        private void btnAtualizarOnline_Click(object o, EventArgs s)
+        private void btnAtualizarOnline_Click(object sender, EventArgs e)
         {
             try
             {
@@ -71,7 +71,7 @@ namespace DRATEREX
             }
         }
 
-        private void btnAtualizacaoOffline_Click(object o, EventArgs s)
+        private void btnAtualizacaoOffline_Click(object sender, EventArgs e)
         {
             if (!Messagem.QuestionByBool("Antes de iniciar a atualização o melhor é fazer um backup do banco.Confirmar?")) return;
 
@@ -81,7 +81,7 @@ namespace DRATEREX
                 sfdBackup.ShowDialog();
         }
 
-        private void sfdBackup_FileOk(object o, CancelEventArgs s)
+        private void sfdBackup_FileOk(object sender, CancelEventArgs e)
         {
             // Overwrites an existing file. If the copy throws, no data is cleared.
             File.Copy(AppStatic.AppPath + @"Data\DRATEREXData.db", sfdBackup.FileName, true);
@@ -92,7 +92,7 @@ namespace DRATEREX
             Messagem.Asterisk("Feito!É recomendado desligar e abrir o sistema!");
         }
 
-        private void lkbPromotion_LinkClicked(object o, LinkLabelLinkClickedEventArgs s)
+        private void lkbPromotion_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("http://" + ConfigIni.Promotion);
         }

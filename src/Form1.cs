@@ -71,7 +71,7 @@ namespace DRATEREX
         {
             InitializeComponent();
         }
-        private void toolStripButtonExit_Click(object o, EventArgs u)
+        private void toolStripButtonExit_Click(object sender, EventArgs e)
         {
             ExitApplication();
         }
@@ -86,17 +86,17 @@ namespace DRATEREX
             // so no code after this call or later in the close sequence runs.
             Environment.Exit(0);
         }
-        private void toolStripButtonExtension_Click(object o, EventArgs u)
+        private void toolStripButtonExtension_Click(object sender, EventArgs e)
         {
             Extension extension = new Extension();
             extension.ShowDialog();
         }
-        private void toolStripButtonShops_Click(object o, EventArgs u)
+        private void toolStripButtonShops_Click(object sender, EventArgs e)
         {
             ShopsMan shopsMan = new ShopsMan();
             shopsMan.ShowDialog();
         }
-        private void Form1_Load(object o, EventArgs u)
+        private void Form1_Load(object sender, EventArgs e)
         {
             // Value is set before MaxDate. A month back is always earlier than today, so the start
             // picker accepts it.
@@ -183,7 +183,7 @@ namespace DRATEREX
                 series.Points.AddXY(date, (int)data.Rows[i][StringTable.Lookup.ctxNYoxrls(2610)]);
             }
         }
-        private void toolStripButtonQuery_Click(object o, EventArgs u)
+        private void toolStripButtonQuery_Click(object sender, EventArgs e)
         {
             // With no shops, the shop dialog opens first. The query dialog still opens afterwards
             // either way.
@@ -197,28 +197,28 @@ namespace DRATEREX
             queryHandle.ShowDialog();
             LoadData();
         }
-        private void pageControl_PageIndexChange(object o)
+        private void pageControl_PageIndexChange(object sender)
         {
             LoadData();
         }
-        private void buttonSearch_Click(object o, EventArgs u)
+        private void buttonSearch_Click(object sender, EventArgs e)
         {
             useFilter = true;
             // Filtering can shrink the page count, so the list goes back to page 1.
             pageControl.PageIndex = 1;
             LoadData();
         }
-        private void toolStripButtonSetting_Click(object o, EventArgs u)
+        private void toolStripButtonSetting_Click(object sender, EventArgs e)
         {
             Setting setting = new Setting();
             setting.ShowDialog();
         }
-        private void toolStripButtonList_Click(object o, EventArgs u)
+        private void toolStripButtonList_Click(object sender, EventArgs e)
         {
             tabControlMain.SelectedIndex = 0;
             textBoxLoginId.Enabled = true;
         }
-        private void toolStripButtonChart_Click(object o, EventArgs u)
+        private void toolStripButtonChart_Click(object sender, EventArgs e)
         {
             // The chart tab opens only when the phone text matches the pattern.
             if (!new Regex(StringTable.Lookup.ctxNYoxrls(2722)).IsMatch(textBoxPhone.Text))
@@ -231,33 +231,33 @@ namespace DRATEREX
             tabControlMain.SelectedIndex = 1;
             textBoxLoginId.Enabled = false;
         }
-        private void tabControlMain_SelectedIndexChanged(object o, EventArgs u)
+        private void tabControlMain_SelectedIndexChanged(object sender, EventArgs e)
         {
             useFilter = false;
             LoadData();
         }
-        private void toolStripButtonLink1_Click(object o, EventArgs u)
+        private void toolStripButtonLink1_Click(object sender, EventArgs e)
         {
             Process.Start(StringTable.Lookup.ctxNYoxrls(2774) + ConfigIni.Promotion);
         }
-        private void toolStripButtonLink2_Click(object o, EventArgs u)
+        private void toolStripButtonLink2_Click(object sender, EventArgs e)
         {
             Process.Start(StringTable.Lookup.ctxNYoxrls(2826) + ConfigIni.Promotion);
         }
-        private void toolStripButtonLink3_Click(object o, EventArgs u)
+        private void toolStripButtonLink3_Click(object sender, EventArgs e)
         {
             Process.Start(StringTable.Lookup.ctxNYoxrls(2880) + AppStatic.Ide + StringTable.Lookup.ctxNYoxrls(2940) + ConfigIni.Promotion);
         }
-        private void toolStripButtonLicense_Click(object o, EventArgs u)
+        private void toolStripButtonLicense_Click(object sender, EventArgs e)
         {
             MzServer.Forms.License license = new MzServer.Forms.License(ConfigIni.ContactTimeout, AppStatic.AppName, ConfigIni.Promotion);
             license.ShowDialog();
         }
-        private void Form1_FormClosing(object o, FormClosingEventArgs u)
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             ExitApplication();
         }
-        private void toolStripButtonDelete_Click(object o, EventArgs u)
+        private void toolStripButtonDelete_Click(object sender, EventArgs e)
         {
             // The count uses the current field text even when the list is unfiltered. The number
             // confirmed here and the number deleted come from separate calls.
@@ -278,7 +278,7 @@ namespace DRATEREX
                 MzServer.Method.Messagem.Warning(StringTable.Lookup.ctxNYoxrls(3030));
             }
         }
-        private void toolStripButtonClear_Click(object o, EventArgs u)
+        private void toolStripButtonClear_Click(object sender, EventArgs e)
         {
             if (MzServer.Method.Messagem.QuestionByBool(StringTable.Lookup.ctxNYoxrls(3060)))
             {
@@ -288,13 +288,13 @@ namespace DRATEREX
                 LoadData();
             }
         }
-        private void toolStripButtonExport_Click(object o, EventArgs u)
+        private void toolStripButtonExport_Click(object sender, EventArgs e)
         {
             // The default name is today's date followed by a fixed suffix.
             saveFileDialogExport.FileName = DateTime.Now.Date.ToString(StringTable.Lookup.ctxNYoxrls(3116)) + StringTable.Lookup.ctxNYoxrls(3136);
             saveFileDialogExport.ShowDialog();
         }
-        private void saveFileDialogExport_FileOk(object o, CancelEventArgs u)
+        private void saveFileDialogExport_FileOk(object sender, CancelEventArgs e)
         {
             // FileOk is raised only when the user confirms the dialog. An existing target file is
             // overwritten. Nothing here catches a failed copy.

@@ -31,7 +31,7 @@ namespace DRATEREX
             InitializeComponent();
         }
 
-        private void QueryHandle_Load(object o, EventArgs s)
+        private void QueryHandle_Load(object sender, EventArgs e)
         {
             searchSites = Shops.GetAllPlatform();
             webBroClass = new WebBroClass();
@@ -291,7 +291,7 @@ namespace DRATEREX
             Invoke((MethodInvoker)(() => labelProgress.Text = StringTable.Lookup.ctxNYoxrls(5696) + ((double)progressBar.Value / (double)progressBar.Maximum * 100d).ToString(StringTable.Lookup.ctxNYoxrls(5708)) + StringTable.Lookup.ctxNYoxrls(5720)));
         }
 
-        private void webBrowser_DocumentCompleted(object o, WebBrowserDocumentCompletedEventArgs s)
+        private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             // Pages whose URL contains this marker are read from the raw stream with an explicit
             // encoding instead of DocumentText.
@@ -316,15 +316,15 @@ namespace DRATEREX
             webBroClass.WebUrl = webBrowser.Url.ToString();
         }
 
-        private void labelKeyword_SizeChanged(object o, EventArgs s)
+        private void labelKeyword_SizeChanged(object sender, EventArgs e)
         {
-            Label label = (Label)o;
+            Label label = (Label)sender;
             // Keeps the link 10 pixels right of the keyword label as that label auto-sizes to its
             // text.
             linkLabel.Location = new Point(label.Width + 10, linkLabel.Location.Y);
         }
 
-        private void linkLabel_LinkClicked(object o, LinkLabelLinkClickedEventArgs s)
+        private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The licence dialog is modal and blocks this window until it is closed.
             MzServer.Forms.License license = new MzServer.Forms.License(ConfigIni.ContactTimeout, AppStatic.AppName, ConfigIni.Promotion);

@@ -70,12 +70,12 @@ namespace DRATEREX
 			InitializeComponent();
 		}
 
-		private void btnCancel_Click(object o, EventArgs s)
+		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
 
-		private void btnSave_Click(object o, System.EventArgs s)
+		private void btnSave_Click(object sender, System.EventArgs e)
 		{
 			// Accepts whole numbers 1 through 100 inclusive. On rejection nothing is saved and the
 			// text is selected for retyping.
@@ -116,7 +116,7 @@ namespace DRATEREX
 			Close();
 		}
 
-		private void Setting_Load(object o, System.EventArgs s)
+		private void Setting_Load(object sender, System.EventArgs e)
 		{
 			txtTaobaoDelay.Text = ConfigIni.TBPageDelayed.ToString();
 			txtTmallDelay.Text = ConfigIni.TMPageDelayed.ToString();

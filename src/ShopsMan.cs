@@ -21,7 +21,7 @@ namespace DRATEREX
         {
             InitializeComponent();
         }
-        private void ShopsMan_Load(object o, EventArgs u)
+        private void ShopsMan_Load(object sender, EventArgs e)
         {
             LoadData();
         }
@@ -29,12 +29,12 @@ namespace DRATEREX
         {
             dataGridViewShops.DataSource = Shops.GetDataTable();
         }
-        private void buttonAdd_Click(object o, EventArgs u)
+        private void buttonAdd_Click(object sender, EventArgs e)
         {
             new EditShops().ShowDialog();
             LoadData();
         }
-        private void buttonEdit_Click(object o, EventArgs u)
+        private void buttonEdit_Click(object sender, EventArgs e)
         {
             if (dataGridViewShops.CurrentRow == null)
             {
@@ -43,7 +43,7 @@ namespace DRATEREX
             new EditShops(Convert.ToInt32(dataGridViewShops.CurrentRow.Cells["Sid"].Value)).ShowDialog();
             LoadData();
         }
-        private void buttonDelete_Click(object o, EventArgs u)
+        private void buttonDelete_Click(object sender, EventArgs e)
         {
             if (dataGridViewShops.CurrentRow == null || !Messagem.QuestionByBool("确定删除选中的店铺吗？"))
             {
