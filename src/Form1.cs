@@ -17,7 +17,7 @@ using SqliteDataAccess;
 namespace DRATEREX
 {
     /// <summary>
-    /// Main window with a paged record list and a per-person day chart. Both views read the same
+    /// Main window with a paged record list and a chart by day. Both views read the same
     /// filter fields.
     /// </summary>
     public class Form1 : Form
@@ -50,11 +50,11 @@ namespace DRATEREX
         private PageControl pageControl;
         private GroupBox groupBoxFilter;
         private Button buttonSearch;
-        private TextBox textBoxLoginId;
-        private TextBox textBoxName;
+        private TextBox textBoxShopsName;
+        private TextBox textBoxKeyName;
         private Label labelFilter;
         private DateTimePicker dateTimePickerStart;
-        private TextBox textBoxPhone;
+        private TextBox textBoxProductId;
         private DateTimePicker dateTimePickerEnd;
         private TabControl tabControlMain;
         private TabPage tabPageList;
@@ -121,7 +121,7 @@ namespace DRATEREX
                 // list then shows every record.
                 if (useFilter)
                 {
-                    dataTable = QueryRecord.GetPageData(textBoxName.Text, textBoxLoginId.Text, textBoxPhone.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value, pageControl.PageIndex, 20, out pageCount, out recordCount);
+                    dataTable = QueryRecord.GetPageData(textBoxKeyName.Text, textBoxShopsName.Text, textBoxProductId.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value, pageControl.PageIndex, 20, out pageCount, out recordCount);
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace DRATEREX
             }
 
             // The chart always uses the filter fields, whatever useFilter holds.
-            DataTable data = QueryRecord.GetData(textBoxName.Text, textBoxLoginId.Text, textBoxPhone.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
+            DataTable data = QueryRecord.GetData(textBoxKeyName.Text, textBoxShopsName.Text, textBoxProductId.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
             // This also removes the series added in InitializeComponent.
             chartRecords.Series.Clear();
             for (int i = 0; i < data.Rows.Count; i++)
@@ -216,12 +216,12 @@ namespace DRATEREX
         private void toolStripButtonList_Click(object sender, EventArgs e)
         {
             tabControlMain.SelectedIndex = 0;
-            textBoxLoginId.Enabled = true;
+            textBoxShopsName.Enabled = true;
         }
         private void toolStripButtonChart_Click(object sender, EventArgs e)
         {
-            // The chart tab opens only when the phone text matches the pattern.
-            if (!new Regex(StringTable.Lookup.ctxNYoxrls(2722)).IsMatch(textBoxPhone.Text))
+            // The chart tab opens only when the product id text matches the pattern.
+            if (!new Regex(StringTable.Lookup.ctxNYoxrls(2722)).IsMatch(textBoxProductId.Text))
             {
                 MzServer.Method.Messagem.Warning(StringTable.Lookup.ctxNYoxrls(2738));
                 return;
@@ -229,7 +229,7 @@ namespace DRATEREX
             // Changing the tab raises SelectedIndexChanged, which reloads the data. Selecting the
             // current tab again does not.
             tabControlMain.SelectedIndex = 1;
-            textBoxLoginId.Enabled = false;
+            textBoxShopsName.Enabled = false;
         }
         private void tabControlMain_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -261,12 +261,12 @@ namespace DRATEREX
         {
             // The count uses the current field text even when the list is unfiltered. The number
             // confirmed here and the number deleted come from separate calls.
-            DataTable data = QueryRecord.GetData(textBoxName.Text, textBoxLoginId.Text, textBoxPhone.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
+            DataTable data = QueryRecord.GetData(textBoxKeyName.Text, textBoxShopsName.Text, textBoxProductId.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
             if (data.Rows.Count > 0)
             {
                 if (MzServer.Method.Messagem.QuestionByBool(StringTable.Lookup.ctxNYoxrls(2962) + data.Rows.Count + StringTable.Lookup.ctxNYoxrls(2994)))
                 {
-                    int deleted = QueryRecord.DeleteData(textBoxName.Text, textBoxLoginId.Text, textBoxPhone.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
+                    int deleted = QueryRecord.DeleteData(textBoxKeyName.Text, textBoxShopsName.Text, textBoxProductId.Text, dateTimePickerStart.Value, dateTimePickerEnd.Value);
                     MzServer.Method.Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(3008) + deleted + StringTable.Lookup.ctxNYoxrls(3020));
                     // This runs against the data connection after every delete and clear.
                     SqliteCommandRunner.TrySetWalJournalMode(ConnStr.DRATEREXData);
@@ -343,10 +343,10 @@ namespace DRATEREX
             groupBoxFilter = new GroupBox();
             dateTimePickerEnd = new DateTimePicker();
             dateTimePickerStart = new DateTimePicker();
-            textBoxPhone = new TextBox();
+            textBoxProductId = new TextBox();
             buttonSearch = new Button();
-            textBoxLoginId = new TextBox();
-            textBoxName = new TextBox();
+            textBoxShopsName = new TextBox();
+            textBoxKeyName = new TextBox();
             labelFilter = new Label();
             tabControlMain = new TabControl();
             tabPageList = new TabPage();
@@ -554,10 +554,10 @@ namespace DRATEREX
             groupBoxFilter.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             groupBoxFilter.Controls.Add(dateTimePickerEnd);
             groupBoxFilter.Controls.Add(dateTimePickerStart);
-            groupBoxFilter.Controls.Add(textBoxPhone);
+            groupBoxFilter.Controls.Add(textBoxProductId);
             groupBoxFilter.Controls.Add(buttonSearch);
-            groupBoxFilter.Controls.Add(textBoxLoginId);
-            groupBoxFilter.Controls.Add(textBoxName);
+            groupBoxFilter.Controls.Add(textBoxShopsName);
+            groupBoxFilter.Controls.Add(textBoxKeyName);
             groupBoxFilter.Controls.Add(labelFilter);
             groupBoxFilter.Location = new Point(4, 64);
             groupBoxFilter.Name = StringTable.Lookup.ctxNYoxrls(1312);
@@ -574,11 +574,11 @@ namespace DRATEREX
             dateTimePickerStart.Name = StringTable.Lookup.ctxNYoxrls(4518);
             dateTimePickerStart.Size = new Size(107, 21);
             dateTimePickerStart.TabIndex = 17;
-            // textBoxPhone
-            textBoxPhone.Location = new Point(410, 17);
-            textBoxPhone.Name = StringTable.Lookup.ctxNYoxrls(1480);
-            textBoxPhone.Size = new Size(126, 21);
-            textBoxPhone.TabIndex = 16;
+            // textBoxProductId
+            textBoxProductId.Location = new Point(410, 17);
+            textBoxProductId.Name = StringTable.Lookup.ctxNYoxrls(1480);
+            textBoxProductId.Size = new Size(126, 21);
+            textBoxProductId.TabIndex = 16;
             // buttonSearch
             buttonSearch.Location = new Point(841, 16);
             buttonSearch.Name = StringTable.Lookup.ctxNYoxrls(1454);
@@ -587,16 +587,16 @@ namespace DRATEREX
             buttonSearch.Text = StringTable.Lookup.ctxNYoxrls(4552);
             buttonSearch.UseVisualStyleBackColor = true;
             buttonSearch.Click += new EventHandler(buttonSearch_Click);
-            // textBoxLoginId
-            textBoxLoginId.Location = new Point(234, 17);
-            textBoxLoginId.Name = StringTable.Lookup.ctxNYoxrls(1500);
-            textBoxLoginId.Size = new Size(126, 21);
-            textBoxLoginId.TabIndex = 14;
-            // textBoxName
-            textBoxName.Location = new Point(48, 17);
-            textBoxName.Name = StringTable.Lookup.ctxNYoxrls(1520);
-            textBoxName.Size = new Size(126, 21);
-            textBoxName.TabIndex = 13;
+            // textBoxShopsName
+            textBoxShopsName.Location = new Point(234, 17);
+            textBoxShopsName.Name = StringTable.Lookup.ctxNYoxrls(1500);
+            textBoxShopsName.Size = new Size(126, 21);
+            textBoxShopsName.TabIndex = 14;
+            // textBoxKeyName
+            textBoxKeyName.Location = new Point(48, 17);
+            textBoxKeyName.Name = StringTable.Lookup.ctxNYoxrls(1520);
+            textBoxKeyName.Size = new Size(126, 21);
+            textBoxKeyName.TabIndex = 13;
             // labelFilter
             labelFilter.AutoSize = true;
             labelFilter.Location = new Point(6, 22);
