@@ -21,9 +21,9 @@ namespace DRATEREX
 
 		private Button btnSearch;
 
-		private TextBox txtKeyword;
+		private TextBox txtShopUrl;
 
-		private TextBox txtUrl;
+		private TextBox txtUserId;
 
 		private TextBox txtName;
 
@@ -31,11 +31,11 @@ namespace DRATEREX
 
 		private Button btnCancel;
 
-		private ComboBox cbError;
+		private ComboBox cbPlatform;
 
 		private Label lblTip;
 
-		private TextBox txtDescription;
+		private TextBox txtKeyWords;
 
 		public EditShops()
 		{
@@ -55,34 +55,34 @@ namespace DRATEREX
 				// Rows[0] throws if no row comes back for this ID, so the ID must refer to an
 				// existing entry.
 				this.txtName.Text = dataTable.Rows[0]["ShopsName"].ToString();
-				this.txtUrl.Text = dataTable.Rows[0]["UserId"].ToString();
-				this.cbError.Text = dataTable.Rows[0]["Platform"].ToString();
-				this.txtDescription.Text = dataTable.Rows[0]["KeyWords"].ToString();
+				this.txtUserId.Text = dataTable.Rows[0]["UserId"].ToString();
+				this.cbPlatform.Text = dataTable.Rows[0]["Platform"].ToString();
+				this.txtKeyWords.Text = dataTable.Rows[0]["KeyWords"].ToString();
 			}
 		}
 
 		private void btnSearch_Click(object sender, EventArgs e)
 		{
-			// The page is fetched from the address typed in txtKeyword. If the placeholder text
+			// The page is fetched from the address typed in txtShopUrl. If the placeholder text
 			// was never replaced, that placeholder is what gets requested.
-			string inneHtml = MzServer.Method.UrlHtml.GetHttpWebRequest(this.txtKeyword.Text, StringTable.Lookup.ctxNYoxrls(414), StringTable.Lookup.ctxNYoxrls(430)).InneHtml;
+			string inneHtml = MzServer.Method.UrlHtml.GetHttpWebRequest(this.txtShopUrl.Text, StringTable.Lookup.ctxNYoxrls(414), StringTable.Lookup.ctxNYoxrls(430)).InneHtml;
 			if (!string.IsNullOrWhiteSpace(inneHtml))
 			{
-				if (!this.txtKeyword.Text.Contains(StringTable.Lookup.ctxNYoxrls(468)))
+				if (!this.txtShopUrl.Text.Contains(StringTable.Lookup.ctxNYoxrls(468)))
 				{
 					// This branch and the else branch use different patterns for the two page
 					// layouts. Only the else branch trims the name.
 					this.txtName.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(488)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(598)].Value;
-					this.txtUrl.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(618)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(680)].Value;
-					// Both possible results must match items added to cbError in
+					this.txtUserId.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(618)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(680)].Value;
+					// Both possible results must match items added to cbPlatform in
 					// InitializeComponent, because the list is DropDownList.
-					this.cbError.Text = (new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(696)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(802)].Value.Contains("tmall") ? "\u5929\u732b" : "\u6deb\u51E4");
+					this.cbPlatform.Text = (new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(696)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(802)].Value.Contains("tmall") ? "\u5929\u732b" : "\u6deb\u51E4");
 				}
 				else
 				{
 					this.txtName.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(852)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(598)].Value.Trim();
-					this.txtUrl.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(976)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(680)].Value;
-					this.cbError.Text = StringTable.Lookup.ctxNYoxrls(1040);
+					this.txtUserId.Text = new System.Text.RegularExpressions.Regex(StringTable.Lookup.ctxNYoxrls(976)).Match(inneHtml).Groups[StringTable.Lookup.ctxNYoxrls(680)].Value;
+					this.cbPlatform.Text = StringTable.Lookup.ctxNYoxrls(1040);
 				}
 			}
 			else
@@ -95,7 +95,7 @@ namespace DRATEREX
 		{
 			// Keywords are counted by ASCII commas. For example, "a,b,c,d,e,f" gives 6 and needs
 			// the licence check, while an empty box counts as 1.
-			bool flag4 = this.txtDescription.Text.Split(new char[]
+			bool flag4 = this.txtKeyWords.Text.Split(new char[]
 			{
 				','
 			}).Length > 5;
@@ -106,16 +106,16 @@ namespace DRATEREX
 				licensePrompt.ShowDialog();
 				return;
 			}
-			bool flag;
+			bool saved;
 			if (this.ID > 0)
 			{
-				flag = Shops.EditData(this.txtName.Text, this.txtUrl.Text, this.cbError.Text, this.txtDescription.Text, this.ID);
+				saved = Shops.EditData(this.txtName.Text, this.txtUserId.Text, this.cbPlatform.Text, this.txtKeyWords.Text, this.ID);
 			}
 			else
 			{
-				flag = Shops.AddData(this.txtName.Text, this.txtUrl.Text, this.cbError.Text, this.txtDescription.Text);
+				saved = Shops.AddData(this.txtName.Text, this.txtUserId.Text, this.cbPlatform.Text, this.txtKeyWords.Text);
 			}
-			if (flag)
+			if (saved)
 			{
 				MzServer.Method.Messagem.Asterisk(StringTable.Lookup.ctxNYoxrls(1128));
 			}
@@ -132,23 +132,23 @@ namespace DRATEREX
 			base.Close();
 		}
 
-		private void txtUrl_Click(object sender, EventArgs e)
+		private void txtShopUrl_Click(object sender, EventArgs e)
 		{
-			this.txtKeyword.Focus();
-			this.txtKeyword.SelectAll();
+			this.txtShopUrl.Focus();
+			this.txtShopUrl.SelectAll();
 		}
 
-		private void txtUrl_TextChanged(object sender, EventArgs e)
+		private void txtShopUrl_TextChanged(object sender, EventArgs e)
 		{
 			// Must match the placeholder set in InitializeComponent, so that only the placeholder
 			// is shown grey.
-			if (this.txtKeyword.Text != "http:// 或者 https://")
+			if (this.txtShopUrl.Text != "http:// 或者 https://")
 			{
-				this.txtKeyword.ForeColor = Color.Black;
+				this.txtShopUrl.ForeColor = Color.Black;
 			}
 			else
 			{
-				this.txtKeyword.ForeColor = SystemColors.ControlDarkDark;
+				this.txtShopUrl.ForeColor = SystemColors.ControlDarkDark;
 			}
 		}
 
@@ -166,11 +166,11 @@ namespace DRATEREX
 			this.label1 = new Label();
 			this.gbCreateDbSqlite = new GroupBox();
 			this.lblTip = new Label();
-			this.txtDescription = new TextBox();
-			this.cbError = new ComboBox();
+			this.txtKeyWords = new TextBox();
+			this.cbPlatform = new ComboBox();
 			this.btnSearch = new Button();
-			this.txtKeyword = new TextBox();
-			this.txtUrl = new TextBox();
+			this.txtShopUrl = new TextBox();
+			this.txtUserId = new TextBox();
 			this.txtName = new TextBox();
 			this.btnSave = new Button();
 			this.btnCancel = new Button();
@@ -183,11 +183,11 @@ namespace DRATEREX
 			this.label1.TabIndex = 0;
 			this.label1.Text = "URL：";
 			this.gbCreateDbSqlite.Controls.Add(this.lblTip);
-			this.gbCreateDbSqlite.Controls.Add(this.txtDescription);
-			this.gbCreateDbSqlite.Controls.Add(this.cbError);
+			this.gbCreateDbSqlite.Controls.Add(this.txtKeyWords);
+			this.gbCreateDbSqlite.Controls.Add(this.cbPlatform);
 			this.gbCreateDbSqlite.Controls.Add(this.btnSearch);
-			this.gbCreateDbSqlite.Controls.Add(this.txtKeyword);
-			this.gbCreateDbSqlite.Controls.Add(this.txtUrl);
+			this.gbCreateDbSqlite.Controls.Add(this.txtShopUrl);
+			this.gbCreateDbSqlite.Controls.Add(this.txtUserId);
 			this.gbCreateDbSqlite.Controls.Add(this.txtName);
 			this.gbCreateDbSqlite.Controls.Add(this.label1);
 			this.gbCreateDbSqlite.ForeColor = SystemColors.ControlDarkDark;
@@ -204,23 +204,23 @@ namespace DRATEREX
 			this.lblTip.Size = new Size(197, 12);
 			this.lblTip.TabIndex = 4;
 			this.lblTip.Text = StringTable.Lookup.ctxNYoxrls(1372);
-			this.txtDescription.Location = new Point(81, 211);
-			this.txtDescription.Multiline = true;
-			this.txtDescription.Name = StringTable.Lookup.ctxNYoxrls(1412);
-			this.txtDescription.Size = new Size(309, 69);
-			this.txtDescription.TabIndex = 5;
-			this.cbError.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.cbError.FormattingEnabled = true;
-			this.cbError.Items.AddRange(new object[]
+			this.txtKeyWords.Location = new Point(81, 211);
+			this.txtKeyWords.Multiline = true;
+			this.txtKeyWords.Name = StringTable.Lookup.ctxNYoxrls(1412);
+			this.txtKeyWords.Size = new Size(309, 69);
+			this.txtKeyWords.TabIndex = 5;
+			this.cbPlatform.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.cbPlatform.FormattingEnabled = true;
+			this.cbPlatform.Items.AddRange(new object[]
 			{
 				"\u6deb\u51E4",
 				"\u5929\u732b",
 				StringTable.Lookup.ctxNYoxrls(1040)
 			});
-			this.cbError.Location = new Point(81, 164);
-			this.cbError.Name = StringTable.Lookup.ctxNYoxrls(1432);
-			this.cbError.Size = new Size(111, 20);
-			this.cbError.TabIndex = 4;
+			this.cbPlatform.Location = new Point(81, 164);
+			this.cbPlatform.Name = StringTable.Lookup.ctxNYoxrls(1432);
+			this.cbPlatform.Size = new Size(111, 20);
+			this.cbPlatform.TabIndex = 4;
 			this.btnSearch.ForeColor = SystemColors.ControlText;
 			this.btnSearch.Location = new Point(336, 22);
 			this.btnSearch.Name = StringTable.Lookup.ctxNYoxrls(1454);
@@ -229,18 +229,18 @@ namespace DRATEREX
 			this.btnSearch.Text = StringTable.Lookup.ctxNYoxrls(1472);
 			this.btnSearch.UseVisualStyleBackColor = true;
 			this.btnSearch.Click += this.btnSearch_Click;
-			this.txtKeyword.ForeColor = SystemColors.ControlDark;
-			this.txtKeyword.Location = new Point(8, 23);
-			this.txtKeyword.Name = "txtKeyword";
-			this.txtKeyword.Size = new Size(322, 21);
-			this.txtKeyword.TabIndex = 0;
-			this.txtKeyword.Text = "http:// 或者 https://";
-			this.txtKeyword.Click += this.txtUrl_Click;
-			this.txtKeyword.TextChanged += this.txtUrl_TextChanged;
-			this.txtUrl.Location = new Point(81, 115);
-			this.txtUrl.Name = StringTable.Lookup.ctxNYoxrls(1500);
-			this.txtUrl.Size = new Size(249, 21);
-			this.txtUrl.TabIndex = 3;
+			this.txtShopUrl.ForeColor = SystemColors.ControlDark;
+			this.txtShopUrl.Location = new Point(8, 23);
+			this.txtShopUrl.Name = "txtShopUrl";
+			this.txtShopUrl.Size = new Size(322, 21);
+			this.txtShopUrl.TabIndex = 0;
+			this.txtShopUrl.Text = "http:// 或者 https://";
+			this.txtShopUrl.Click += this.txtShopUrl_Click;
+			this.txtShopUrl.TextChanged += this.txtShopUrl_TextChanged;
+			this.txtUserId.Location = new Point(81, 115);
+			this.txtUserId.Name = StringTable.Lookup.ctxNYoxrls(1500);
+			this.txtUserId.Size = new Size(249, 21);
+			this.txtUserId.TabIndex = 3;
 			this.txtName.Location = new Point(81, 68);
 			this.txtName.Name = StringTable.Lookup.ctxNYoxrls(1520);
 			this.txtName.Size = new Size(249, 21);
