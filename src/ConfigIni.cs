@@ -195,7 +195,8 @@ namespace DRATEREX
 			PropertyInfo[] properties = null;
 			try
 			{
-				properties = typeof(ConfigIni).GetProperties(BindingFlags.Static | BindingFlags.Public);
+				Type type = typeof(ConfigIni);
+				properties = type.GetProperties(BindingFlags.Static | BindingFlags.Public);
 			}
 			catch (Exception)
 			{
